@@ -1,0 +1,73 @@
+using UnityEngine;
+
+[System.Serializable]
+public partial class idlezombie : MonoBehaviour {
+
+
+
+void Start(){
+bloodeffect = false;
+attack1=true;
+zommbieeee = this.GetComponent<NavMeshAgent>();
+anim.SetBool("walk",true);
+}
+
+void Update () {
+bool Walk = true;
+
+      distance = Vector3.Distance(transform.position,destination.transform.position);
+
+      // attack1 blocks re-entry until Attack() resets it a second later, so only one attack cycle
+      // is queued at a time.
+      if(distance < 2 && attack1==Walk){
+                zommbieeee.Stop();
+                    zommbieeee.speed = 0;
+                    anim.SetBool("attack",true);
+                      anim.SetBool("walk",false);
+                      anim.SetBool("hit",false);
+                      attack1 = false;
+                       // Damage lands at 0.7 s and the attack unlocks at 1.0 s, so the overlay
+                       // flag is true for about 0.3 s.
+                       Invoke("demage", 0.7f);
+                       Invoke("Attack", 1.0f);
+                        
+                      
+             }
+        // Between 1.5 and 2 units both branches can run in the same frame, restoring walk speed
+        // right after the attack stopped it.
+        if(distance >= 1.5f){
+                zommbieeee.speed = 1;
+                    anim.SetBool("attack",false);
+                      anim.SetBool("walk",true);
+                      anim.SetBool("hit",false);
+                      zommbieeee.SetDestination(destination.transform.position);
+
+             }
+
+     
+}
+
+void Attack(){
+bloodeffect = false;
+attack1=true;
+}
+
+void demage(){
+bloodeffect = true;
+Invoke("text",0.2f);
+}
+
+
+void OnGUI()
+{	
+bool Walk=true;
+   // This draw happens every GUI call regardless of bloodeffect; the conditional draw below stacks
+   // a second copy on top.
+   GUI.DrawTexture(new Rect(Screen.width*0,Screen.height*0,Screen.width*1f,Screen.height*1f),
+                 criticalHealthTex);
+				 
+    if(bloodeffect == Walk)    
+GUI.DrawTexture(new Rect(Screen.width*0,Screen.height*0,Screen.width*1f,Screen.height*1f),
+                   criticalHealthTex);
+}
+}
