@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class EnemyHealth : MonoBehaviour {
+public float Health;
+public float HealthEN;
 
 void Start () {
 // Copies the starting value into HealthEN once, so later changes to HealthEN leave Health as the

@@ -3,12 +3,14 @@ using UnityEngine;
 [System.Serializable]
 public partial class ParticleSetting : MonoBehaviour {
 
-
+public Vector3 PositionOffset;
+public bool RandomRotation;
+public GameObject SpawnEnd;
 
 public float LightIntensityMult = -0.5f;
 public int LifeTime = 1;
 
-
+float timetemp;
 
 void Start () {
 // Spawn time; the effect expires once LifeTime whole seconds have passed after this.

@@ -3,7 +3,13 @@ using UnityEngine;
 [System.Serializable]
 public partial class idlezombie : MonoBehaviour {
 
-
+public GameObject destination;
+public Animator anim;
+public Texture criticalHealthTex;
+public float distance;
+bool bloodeffect;
+bool attack1;
+NavMeshAgent zommbieeee;
 
 void Start(){
 bloodeffect = false;
