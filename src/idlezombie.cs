@@ -39,9 +39,7 @@ bool Walk = true;
                         
                       
              }
-        // Between 1.5 and 2 units both branches can run in the same frame, restoring walk speed
-        // right after the attack stopped it.
-        if(distance >= 1.5f){
+        if(distance >= 2){
                 zommbieeee.speed = 1;
                     anim.SetBool("attack",false);
                       anim.SetBool("walk",true);
@@ -67,11 +65,6 @@ Invoke("text",0.2f);
 void OnGUI()
 {	
 bool Walk=true;
-   // This draw happens every GUI call regardless of bloodeffect; the conditional draw below stacks
-   // a second copy on top.
-   GUI.DrawTexture(new Rect(Screen.width*0,Screen.height*0,Screen.width*1f,Screen.height*1f),
-                 criticalHealthTex);
-				 
     if(bloodeffect == Walk)    
 GUI.DrawTexture(new Rect(Screen.width*0,Screen.height*0,Screen.width*1f,Screen.height*1f),
                    criticalHealthTex);
