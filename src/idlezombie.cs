@@ -9,12 +9,12 @@ public Texture criticalHealthTex;
 public float distance;
 bool bloodeffect;
 bool attack1;
-NavMeshAgent zommbieeee;
+NavMeshAgent agent;
 
 void Start(){
 bloodeffect = false;
 attack1=true;
-zommbieeee = this.GetComponent<NavMeshAgent>();
+agent = this.GetComponent<NavMeshAgent>();
 anim.SetBool("walk",true);
 }
 
@@ -26,8 +26,8 @@ bool Walk = true;
       // attack1 blocks re-entry until Attack() resets it a second later, so only one attack cycle
       // is queued at a time.
       if(distance < 2 && attack1==Walk){
-                zommbieeee.Stop();
-                    zommbieeee.speed = 0;
+                agent.Stop();
+                    agent.speed = 0;
                     anim.SetBool("attack",true);
                       anim.SetBool("walk",false);
                       anim.SetBool("hit",false);
@@ -40,11 +40,11 @@ bool Walk = true;
                       
              }
         if(distance >= 2){
-                zommbieeee.speed = 1;
+                agent.speed = 1;
                     anim.SetBool("attack",false);
                       anim.SetBool("walk",true);
                       anim.SetBool("hit",false);
-                      zommbieeee.SetDestination(destination.transform.position);
+                      agent.SetDestination(destination.transform.position);
 
              }
 
