@@ -8,12 +8,12 @@ public Animator anim;
 public Texture criticalHealthTex;
 public float distance;
 bool bloodeffect;
-bool attack1;
+bool canAttack;
 NavMeshAgent agent;
 
 void Start(){
 bloodeffect = false;
-attack1=true;
+canAttack=true;
 agent = this.GetComponent<NavMeshAgent>();
 anim.SetBool("walk",true);
 }
@@ -23,15 +23,15 @@ bool Walk = true;
 
       distance = Vector3.Distance(transform.position,destination.transform.position);
 
-      // attack1 blocks re-entry until Attack() resets it a second later, so only one attack cycle
+      // canAttack blocks re-entry until Attack() resets it a second later, so only one attack cycle
       // is queued at a time.
-      if(distance < 2 && attack1==Walk){
+      if(distance < 2 && canAttack==Walk){
                 agent.Stop();
                     agent.speed = 0;
                     anim.SetBool("attack",true);
                       anim.SetBool("walk",false);
                       anim.SetBool("hit",false);
-                      attack1 = false;
+                      canAttack = false;
                        // Damage lands at 0.7 s and the attack unlocks at 1.0 s, so the overlay
                        // flag is true for about 0.3 s.
                        Invoke("demage", 0.7f);
@@ -53,7 +53,7 @@ bool Walk = true;
 
 void Attack(){
 bloodeffect = false;
-attack1=true;
+canAttack=true;
 }
 
 void demage(){
