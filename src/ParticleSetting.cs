@@ -10,11 +10,11 @@ public GameObject SpawnEnd;
 public float LightIntensityMult = -0.5f;
 public int LifeTime = 1;
 
-float timetemp;
+float spawnTime;
 
 void Start () {
 // Spawn time; the effect expires once LifeTime whole seconds have passed after this.
-timetemp = Time.time;
+spawnTime = Time.time;
 gameObject.transform.position += PositionOffset; 
 if(RandomRotation){
 
@@ -38,7 +38,7 @@ void Update () {
 
  // Checked before the light update, so the frame that destroys the object still adjusts the light
  // once.
- if(Time.time > timetemp + LifeTime){ // If the particle die
+ if(Time.time > spawnTime + LifeTime){ // If the particle die
   if(SpawnEnd){ // If there is particle to spawn
 var effect  = Instantiate(SpawnEnd, transform.position, transform.rotation);
 }
