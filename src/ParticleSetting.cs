@@ -40,7 +40,7 @@ void Update () {
  // once.
  if(Time.time > spawnTime + LifeTime){ // If the particle die
   if(SpawnEnd){ // If there is particle to spawn
-var effect  = Instantiate(SpawnEnd, transform.position, transform.rotation);
+Instantiate(SpawnEnd, transform.position, transform.rotation);
 }
 
 Destroy (gameObject);
