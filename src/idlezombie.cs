@@ -66,7 +66,7 @@ void OnGUI()
 {	
 bool Walk=true;
     if(bloodeffect == Walk)    
-GUI.DrawTexture(new Rect(Screen.width*0,Screen.height*0,Screen.width*1f,Screen.height*1f),
+GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),
                    criticalHealthTex);
 }
 }
