@@ -2,9 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests {
+public class ScriptTests {
 	readonly DemoScene scene;
-	public JobTests() { Engine.Scene.Clear(); Time.time = 0; scene = new(); }
+	public ScriptTests() { Engine.Scene.Clear(); Time.time = 0; scene = new(); }
 
 	static int[] Frames(int count) => Enumerable.Range(0, count).Select(_ => { Engine.Frame(0.25f); return GUI.draws; }).ToArray();
 
